@@ -9,7 +9,7 @@ namespace LionStudios.GDPR {
 		public T data;
 
 		public IPersistentData GetData() {
-			return default;
+			return data;
 		}
 	}
 }

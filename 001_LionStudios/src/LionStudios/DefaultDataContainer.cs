@@ -1,3 +1,4 @@
+using LionStudios.GDPR;
 using UnityEngine;
 
 namespace LionStudios {
@@ -11,7 +12,7 @@ namespace LionStudios {
 		public T data;
 
 		public IPersistentData GetData() {
-			return null;
+			return data;
 		}
 	}
 }

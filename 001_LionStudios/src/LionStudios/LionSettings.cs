@@ -32,6 +32,26 @@ namespace LionStudios
         [SerializeField]
         private Debugging _Debugging = new Debugging();
 
+        public float CrossPromoXPosition;
+        public float CrossPromoYPosition;
+        public float CrossPromoWidthPercentage;
+        public float CrossPromoHeightPercentage;
+        public float CrossPromoRotation;
+
+        /// <summary>
+        /// The one settings asset, loaded once from Resources; a new instance with the defaults where there is none.
+        /// </summary>
+        public static LionSettings Get()
+        {
+            if (_Settings == null)
+            {
+                _Settings = Resources.Load<LionSettings>("LionSettings");
+                if (_Settings == null)
+                    _Settings = CreateInstance<LionSettings>();
+            }
+            return _Settings;
+        }
+
         #region Settings Classes
 
         [Serializable]

@@ -1,0 +1,12 @@
+namespace LionStudios.Debugging
+{
+	public static class LionDebug
+	{
+		public enum DebugLogLevel
+		{
+			Log,
+			Warning,
+			Error
+		}
+	}
+}
