@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using LionStudios;
 using LionStudios.Localization;
 using LionStudios.Runtime.Debugging;
 using StandIn;
@@ -11,6 +13,14 @@ using UnityEngine;
 
 CultureInfo.CurrentUICulture = new CultureInfo("en-US"); // the device's language
 Host.Boot();
+
+// Analytics: the game prints every event and adds one default parameter to each.
+Analytics.OnLogEvent += gameEvent => Console.WriteLine("== Event " + gameEvent.eventName + " {"
+	+ string.Join(", ", gameEvent.eventParams.Select(p => p.Key + ": " + p.Value)) + "}");
+Analytics.OnAttachDefaultEventParams += eventParams => eventParams["app_version"] = "1.2";
+Analytics.Events.LevelStarted(1);
+Analytics.Events.LevelComplete(1, 1250);
+Analytics.Events.UpgradePurchase("sword", 2, new Analytics.CurrencyTransaction { currency = "coins", amount = 300, remaining = 950 });
 
 // Localization: the strings table and a label that localizes itself.
 var strings = new GameObject("LionStudios_Localization").AddComponent<Strings>();

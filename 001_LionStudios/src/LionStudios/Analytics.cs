@@ -101,28 +101,84 @@ namespace LionStudios {
 		public static event System.Action<System.Collections.Generic.Dictionary<string, object>> OnAttachDefaultEventParams;
 		public static event LionEventDelegate OnLogEvent;
 		public static event LionEventDelegate OnLogEventUA;
-		public static void LogEvent(string eventName) {}
+		public static void LogEvent(string eventName) {
+			LogEvent(eventName, new System.Collections.Generic.Dictionary<string, object>());
+		}
 		/// <summary>
 		/// Up to three name/value pairs; parameters the caller leaves out take their default
 		/// values.
 		/// </summary>
-		public static void LogEvent(string eventName, [System.Runtime.InteropServices.Optional] string paramName, [System.Runtime.InteropServices.Optional] object value, [System.Runtime.InteropServices.Optional] string paramName2, [System.Runtime.InteropServices.Optional] object value2, [System.Runtime.InteropServices.Optional] string paramName3, [System.Runtime.InteropServices.Optional] object value3) {}
-		public static void LogEvent(string eventName, System.Collections.Generic.Dictionary<string, object> eventParams) {}
+		public static void LogEvent(string eventName, [System.Runtime.InteropServices.Optional] string paramName, [System.Runtime.InteropServices.Optional] object value, [System.Runtime.InteropServices.Optional] string paramName2, [System.Runtime.InteropServices.Optional] object value2, [System.Runtime.InteropServices.Optional] string paramName3, [System.Runtime.InteropServices.Optional] object value3) {
+			var eventParams = new System.Collections.Generic.Dictionary<string, object>();
+			if (paramName != null) eventParams[paramName] = value;
+			if (paramName2 != null) eventParams[paramName2] = value2;
+			if (paramName3 != null) eventParams[paramName3] = value3;
+			LogEvent(eventName, eventParams);
+		}
+		public static void LogEvent(string eventName, System.Collections.Generic.Dictionary<string, object> eventParams) {
+			var gameEvent = NewGameEvent(eventName, eventParams);
+			LogEvent(gameEvent);
+			ObjectPool<LionGameEvent>.ReturnObject(gameEvent);
+		}
 		/// <summary>
 		/// Private overload; outside callers go through the string-based overloads.
 		/// </summary>
-		private static void LogEvent(LionGameEvent gameEvent) {}
-		public static void LogEventUA(string eventName) {}
-		private static void AddTransactionToPayload(CurrencyTransaction transaction) {}
+		private static void LogEvent(LionGameEvent gameEvent) {
+			if (OnLogEvent != null) OnLogEvent(gameEvent);
+		}
+		public static void LogEventUA(string eventName) {
+			var gameEvent = NewGameEvent(eventName, new System.Collections.Generic.Dictionary<string, object>());
+			if (OnLogEventUA != null) OnLogEventUA(gameEvent);
+			ObjectPool<LionGameEvent>.ReturnObject(gameEvent);
+		}
+		/// <summary>
+		/// A pooled event with the name, its own copy of the parameters and the default parameters.
+		/// </summary>
+		private static LionGameEvent NewGameEvent(string eventName, System.Collections.Generic.Dictionary<string, object> eventParams) {
+			var gameEvent = ObjectPool<LionGameEvent>.GetObject();
+			gameEvent.eventName = eventName;
+			gameEvent.eventParams = new System.Collections.Generic.Dictionary<string, object>(eventParams);
+			if (OnAttachDefaultEventParams != null) OnAttachDefaultEventParams(gameEvent.eventParams);
+			return gameEvent;
+		}
+		/// <summary>
+		/// Clears the shared payload and fills it with the name/value pairs whose value was given:
+		/// not Type.Missing (a left-out [Optional] object) nor null (a left-out [Optional] string).
+		/// </summary>
+		private static System.Collections.Generic.Dictionary<string, object> Payload(params object[] pairs) {
+			_CustomEventPayload.Clear();
+			for (int i = 0; i < pairs.Length; i += 2)
+				if (pairs[i + 1] != null && pairs[i + 1] != System.Type.Missing) _CustomEventPayload[(string)pairs[i]] = pairs[i + 1];
+			return _CustomEventPayload;
+		}
+		/// <summary>
+		/// -1 is the stated default of the int parameters that can be left out.
+		/// </summary>
+		private static object Given(int value) {
+			return value == -1 ? null : (object)value;
+		}
+		private static void AddTransactionToPayload(CurrencyTransaction transaction) {
+			_CustomEventPayload[transaction.currency + "_" + Key.Param.PostFix.transaction_amount] = transaction.amount;
+			_CustomEventPayload[transaction.currency + "_" + Key.Param.PostFix.remaining] = transaction.remaining;
+		}
 		/// <summary>
 		/// params allows zero transactions, giving an empty array rather than null.
 		/// </summary>
-		private static void AddTransactionsToPayload(params CurrencyTransaction[] transactions) {}
-		private static void AddCurrencyToPayload(Currency currency) {}
-		private static void AddCurrenciesToPayload(params Currency[] currencies) {}
+		private static void AddTransactionsToPayload(params CurrencyTransaction[] transactions) {
+			foreach (var transaction in transactions) AddTransactionToPayload(transaction);
+		}
+		private static void AddCurrencyToPayload(Currency currency) {
+			_CustomEventPayload[currency.name + "_" + Key.Param.PostFix.total_earned] = currency.totalEarned;
+			_CustomEventPayload[currency.name + "_" + Key.Param.PostFix.total_spent] = currency.totalSpent;
+		}
+		private static void AddCurrenciesToPayload(params Currency[] currencies) {
+			foreach (var currency in currencies) AddCurrencyToPayload(currency);
+		}
 		/// <summary>
 		/// Static constructor; it runs before the first member of Analytics is used.
 		/// </summary>
-		static Analytics() {}
+		static Analytics() {
+			_CustomEventPayload = new System.Collections.Generic.Dictionary<string, object>();
+		}
 	}
 }

@@ -6,6 +6,6 @@ namespace LionStudios {
 	/// </summary>
 	public class LionGameEvent {
 		public string eventName;
-		public Dictionary<string, object> eventParams = new Dictionary<string, object>();
+		public Dictionary<string, object> eventParams;
 	}
 }

@@ -8,11 +8,19 @@ namespace LionStudios {
 		public static List<T> ObjectsAvailable;
 
 		public static T GetObject() {
-			return null;
+			if (ObjectsAvailable == null || ObjectsAvailable.Count == 0) return new T();
+			T obj = ObjectsAvailable[ObjectsAvailable.Count - 1];
+			ObjectsAvailable.RemoveAt(ObjectsAvailable.Count - 1);
+			return obj;
 		}
 
-		public static void ReturnObject(T obj) { }
+		public static void ReturnObject(T obj) {
+			if (ObjectsAvailable == null) ObjectsAvailable = new List<T>();
+			ObjectsAvailable.Add(obj);
+		}
 
-		public static void ReturnObjects(IEnumerable<T> objects) { }
+		public static void ReturnObjects(IEnumerable<T> objects) {
+			foreach (T obj in objects) ReturnObject(obj);
+		}
 	}
 }
