@@ -10,6 +10,7 @@ using LionStudios.Runtime.Debugging;
 using StandIn;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 CultureInfo.CurrentUICulture = new CultureInfo("en-US"); // the device's language
 Host.Boot();
@@ -36,12 +37,23 @@ new GameObject("Icon2").transform.SetParent(crossPromo.transform);
 crossPromo.AddComponent<CrossPromo>();
 
 crossPromo.AddComponent<AndroidTest>().CallTestMethod();
+
+// Ads: the game's rewarded button, and a banner.
+new GameObject("EventSystem").AddComponent<EventSystem>();
+var rewardButton = new GameObject("RewardButton").AddComponent<DoubleCoinsButton>();
+rewardButton.placement = "double_coins";
+rewardButton.sendAnalyticsEvents = true;
+AdManager.Banner.Show();
 LionLogger.Show();
 
 for (int frame = 0; frame < 3; frame++)
 	Host.Frame();
 
+Host.Click(rewardButton.gameObject);
+
 Console.WriteLine();
+var banner = MaxSdk.Banners[LionSettings.AppLovin.BannerAdUnitId];
+Console.WriteLine("== Banner ready: " + AdManager.Banner.IsAdReady + ", shown: " + banner.Shown + " at " + banner.Position + ", background " + banner.BackgroundColor);
 Console.WriteLine("== Localized label: " + label.text);
 Console.WriteLine("== Cross promo shown: " + CrossPromo.Active + ", at " + LionGetMoreAppsButton.Rect.anchoredPosition
 	+ ", size " + LionGetMoreAppsButton.Rect.sizeDelta + ", rotation " + LionGetMoreAppsButton.Rect.localEulerAngles.z
@@ -49,3 +61,12 @@ Console.WriteLine("== Cross promo shown: " + CrossPromo.Active + ", at " + LionG
 Console.WriteLine("== Log viewer on screen:");
 foreach (var line in Host.Screen)
 	Console.WriteLine("   | " + line);
+
+/// <summary>The game's rewarded button: the reward doubles the coins.</summary>
+class DoubleCoinsButton : RewardedAdButton
+{
+	public override void OnReceivedReward(string adUnitId, MaxSdkBase.Reward reward)
+	{
+		Console.WriteLine("== Reward from " + adUnitId + ": " + reward + " (coins doubled)");
+	}
+}

@@ -26,10 +26,23 @@ namespace LionStudios
 
 		protected virtual void Start()
 		{
+			_Button = GetComponent<Button>();
+			_Button.onClick.AddListener(Show);
+			CreateAdRequests();
+			Load();
 		}
 
 		void CreateAdRequests()
 		{
+			_LoadRewardCallbacks = new LionStudios.Ads.LoadCallbackRequest { OnLoaded = OnLoaded, OnLoadedFailed = OnLoadedFailed };
+			_ShowRewardCallbacks = new LionStudios.Ads.ShowAdRequest
+			{
+				OnDisplayed = OnDisplayed,
+				OnClicked = OnClicked,
+				OnClose = OnClose,
+				OnFailedToDisplay = OnFailedToDisplay,
+				OnReceivedReward = OnReceivedReward
+			};
 		}
 
 		public virtual void OnLoaded(string adUnitId)

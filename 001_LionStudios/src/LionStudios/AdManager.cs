@@ -65,28 +65,55 @@ namespace LionStudios
 			{
 			}
 
+			static bool _Created;
+
 			/// <summary>
 			/// Unlike Create, these banner members carry no Obsolete attribute and still compile
-			/// when called; their bodies are empty.
+			/// when called; they pass on to the ad network.
 			/// </summary>
 			public static void Destroy() {
+				MaxSdk.DestroyBanner(LionSettings.AppLovin.BannerAdUnitId);
+				_Created = false;
+				IsAdReady = false;
 			}
 
+			/// <summary>
+			/// Creates the banner once, at the bottom, then shows it, unless remote config disables banners.
+			/// </summary>
 			public static void Show(LionStudios.Ads.ShowAdRequest request = null)
 			{
+				if (LionSettings.RemoteConfig.BannersDisabled)
+					return;
+				string adUnitId = LionSettings.AppLovin.BannerAdUnitId;
+				if (!_Created)
+				{
+					_Created = true;
+					MaxSdk.OnBannerAdLoadedEvent -= OnLoaded;
+					MaxSdk.OnBannerAdLoadedEvent += OnLoaded;
+					MaxSdk.CreateBanner(adUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+					SetBannerBackgroundColor(LionSettings.AppLovin.BannerAdBackgroundColor);
+				}
+				MaxSdk.ShowBanner(adUnitId);
+			}
+
+			static void OnLoaded(string adUnitId)
+			{
+				IsAdReady = true;
 			}
 
 			public static void Hide()
 			{
+				MaxSdk.HideBanner(LionSettings.AppLovin.BannerAdUnitId);
 			}
 
 			/// <summary>
-			/// No setter is shown, so this always reads as false.
+			/// Whether the banner has loaded.
 			/// </summary>
-			public static bool IsAdReady { get; }
+			public static bool IsAdReady { get; private set; }
 
 			public static void SetBannerBackgroundColor(Color color)
 			{
+				MaxSdk.SetBannerBackgroundColor(LionSettings.AppLovin.BannerAdUnitId, color);
 			}
 		}
 	}
