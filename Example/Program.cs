@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using LionStudios;
+using LionStudios.GDPR;
 using LionStudios.Localization;
 using LionStudios.Runtime.Debugging;
 using StandIn;
@@ -50,6 +51,23 @@ for (int frame = 0; frame < 3; frame++)
 	Host.Frame();
 
 Host.Click(rewardButton.gameObject);
+
+// GDPR: the game's prompt where the GDPR applies; the player switches ads off and accepts.
+GdprPrefab.Build();
+GDPRSettings.Get().appName = "Example";
+GDPRSettings.AddPrivacyLink("https://example.com/privacy");
+BribeNor.Initialize(UserStatus.Applies);
+Console.WriteLine("== GDPR prompt open: " + BribeNor.Active + (BribeNor.Active ? "" : " (completed on an earlier run, choices remembered)"));
+if (BribeNor.Active)
+{
+	var gdpr = BribeNor.GetGDPR();
+	Console.WriteLine("== GDPR title: " + gdpr.GetComponentsInChildren<UnityEngine.UI.Text>(true)[0].text
+		+ ", body: " + gdpr.GetComponentsInChildren<TMP_Text>(true)[0].text);
+	Host.Click(gdpr._AdConsentToggle.gameObject);
+	gdpr.Accept(true);
+}
+Console.WriteLine("== GDPR completed: " + BribeNor.Completed + ", analytics consent: " + BribeNor.AnalyticsConsentGranted
+	+ ", ad consent: " + BribeNor.AdConsentGranted + ", fix-it banner shown: " + BribeNor.GetGDPR()._FixItBanner.activeSelf);
 
 Console.WriteLine();
 var banner = MaxSdk.Banners[LionSettings.AppLovin.BannerAdUnitId];

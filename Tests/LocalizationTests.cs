@@ -36,7 +36,6 @@ public class LocalizationTests : Scene
 	[Fact]
 	public void MissingKeyAndMissingResourceAreReported()
 	{
-		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
 		NewStrings("{\"availableLanguages\":[\"English\"]}");
 		Strings.ParseStringsFile(Languages);
 		Assert.Equal("KEY_DOES_NOT_EXIST", Strings.Get("NO_SUCH_KEY"));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using StandIn;
 using UnityEngine;
@@ -8,7 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on an empty scene of a booted engine, and can read what was logged.
+/// Each test starts on an empty scene of a booted engine on an English device, and can read what
+/// was logged.
 /// </summary>
 public abstract class Scene : IDisposable
 {
@@ -16,6 +18,7 @@ public abstract class Scene : IDisposable
 
 	protected Scene()
 	{
+		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
 		Host.Boot();
 		Host.Reset();
 		Application.logMessageReceived += OnLog;

@@ -1,5 +1,7 @@
 using System;
+using LionStudios.Localization;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace LionStudios.GDPR {
 	public partial class BribeNor : MonoBehaviour {
@@ -18,16 +20,33 @@ namespace LionStudios.GDPR {
 		private bool _Initialized;
 
 		public static bool CanShowGdpr {
-			get { return default; }
+			get { return Status == UserStatus.Applies; }
 		}
 
-		public static void Initialize(UserStatus userStatus) {}
+		/// <summary>
+		/// Loads the saved choices, then acts on whether the GDPR applies.
+		/// </summary>
+		public static void Initialize(UserStatus userStatus) {
+			Status = userStatus;
+			_PrivacySettings = Settings.Load();
+			if (userStatus == UserStatus.DoesNotApply) SetDoesNotApply();
+			else if (userStatus == UserStatus.Unknown) { if (OnGDPRAppliesUnknown != null) OnGDPRAppliesUnknown(); }
+			else GetGDPR().OnGameStart();
+		}
 
-		public static void Show() {}
+		public static void Show() {
+			GetGDPR().ShowDynamic();
+		}
 
-		public static void HideBanner() {}
+		public static void HideBanner() {
+			if (_Singleton != null) _Singleton._FixItBanner.SetActive(false);
+		}
 
-		static void SetDoesNotApply() {}
+		static void SetDoesNotApply() {
+			SetAnalyticsConsent(true);
+			SetAdConsent(true);
+			SetGDPRCompleted();
+		}
 
     public static event Action OnGDPRAppliesUnknown;
 
@@ -37,7 +56,7 @@ namespace LionStudios.GDPR {
 		public static UserStatus Status { get; private set; }
 
 		public static bool Active {
-			get { return default; }
+			get { return _Singleton != null && _Singleton._Panels.activeSelf; }
 		}
 
 		/// <summary>
@@ -61,53 +80,115 @@ namespace LionStudios.GDPR {
 		public static event Action OnAnalyticsConsentUpdated;
 		public static event Action OnAdConsentUpdated;
 
+		/// <summary>
+		/// The one prompt, instantiated once from the settings' prefab and set up once.
+		/// </summary>
 		public static BribeNor GetGDPR() {
-			return default;
+			if (_Singleton == null) _Singleton = Instantiate(GDPRSettings.Get().gdprPrefab);
+			if (!_Singleton._Initialized) _Singleton.Init();
+			return _Singleton;
 		}
 
-		void Init() {}
+		void Init() {
+			_Initialized = true;
+			_AnalyticsConsentToggle.Init(() => AnalyticsConsentGranted, SetAnalyticsConsent);
+			_AdConsentToggle.Init(() => AdConsentGranted, SetAdConsent);
+			SetTitleName();
+			Localize();
+			UpdateFormatting();
+			SetFixItBannerHeight();
+		}
 
-		void SetTitleName() {}
+		void SetTitleName() {
+			foreach (var text in GetComponentsInChildren<Text>(true))
+				if (text.name == "Title") text.text = GDPRSettings.Get().appName;
+		}
 
-		void OnGameStart() {}
+		void OnGameStart() {
+			if (!Completed) ShowDynamic();
+		}
 
-		void ShowDynamic() {}
+		void ShowDynamic() {
+			ShowPrompt();
+		}
 
 		/// <summary>
 		/// Calling without an argument selects prompt 0.
 		/// </summary>
-		public void ShowPrompt(int prompt = 0) {}
+		public void ShowPrompt(int prompt = 0) {
+			_Panels.SetActive(true);
+			SetActivePrompt(prompt);
+			if (OnOpen != null) OnOpen();
+		}
 
-		public void Awesome() {}
+		public void Awesome() {
+			SetAnalyticsConsent(true);
+			SetAdConsent(true);
+			Accept(true);
+		}
 
-		public void Accept(bool closePanel) {}
+		/// <summary>
+		/// Completes the prompt; the policy banner shows while a consent is withheld.
+		/// </summary>
+		public void Accept(bool closePanel) {
+			SetGDPRCompleted();
+			if (closePanel) {
+				_Panels.SetActive(false);
+				if (OnClosed != null) OnClosed();
+			}
+			if (!AnalyticsConsentGranted || !AdConsentGranted) ShowPolicyBanner();
+		}
 
-		public void ShowPolicyBanner() {}
+		public void ShowPolicyBanner() {
+			_FixItBanner.SetActive(true);
+		}
 
-		void SetFixItBannerHeight() {}
+		void SetFixItBannerHeight() {
+			var rect = _FixItBanner.GetComponent<RectTransform>();
+			rect.sizeDelta = new Vector2(rect.sizeDelta.x, GDPRSettings.Get().fixItBannerHeight);
+		}
 
-		public void Localize() {}
+		public void Localize() {
+			GetComponent<GDPRLocalization>().ParseStrings();
+			foreach (var label in GetComponentsInChildren<LocalizeText>(true)) label.Localize();
+		}
 
-		public void UpdateFormatting() {}
+		public void UpdateFormatting() {
+			foreach (var view in GetComponentsInChildren<GDPRView>(true)) view.UpdateFormatting();
+		}
 
-		void SetActivePrompt(int index) {}
+		void SetActivePrompt(int index) {
+			for (int i = 0; i < _Prompts.Length; i++) _Prompts[i].SetActive(i == index);
+		}
 
 		public static bool Completed {
-			get { return default; }
+			get { return _PrivacySettings.completed; }
 		}
 
-		static void SetGDPRCompleted() {}
+		static void SetGDPRCompleted() {
+			_PrivacySettings.completed = true;
+			_PrivacySettings.SaveLocal();
+			if (OnCompleted != null) OnCompleted();
+		}
 
 		public static bool AdConsentGranted {
-			get { return default; }
+			get { return _PrivacySettings.ads; }
 		}
 
-		static void SetAdConsent(bool value) {}
+		static void SetAdConsent(bool value) {
+			_PrivacySettings.ads = value;
+			_PrivacySettings.SaveLocal();
+			if (OnAdConsentUpdated != null) OnAdConsentUpdated();
+		}
 
 		public static bool AnalyticsConsentGranted {
-			get { return default; }
+			get { return _PrivacySettings.analytics; }
 		}
 
-		static void SetAnalyticsConsent(bool value) {}
+		static void SetAnalyticsConsent(bool value) {
+			_PrivacySettings.analytics = value;
+			_PrivacySettings.SaveLocal();
+			if (OnAnalyticsConsentUpdated != null) OnAnalyticsConsentUpdated();
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LionStudios.Localization;
 using UnityEngine;
 
 namespace LionStudios.GDPR {
@@ -8,6 +9,8 @@ namespace LionStudios.GDPR {
 		/// </summary>
 		public List<SystemLanguage> availableLanguages;
 
-		public void ParseStrings() {}
+		public void ParseStrings() {
+			Strings.ParseStringsFile(availableLanguages);
+		}
 	}
 }

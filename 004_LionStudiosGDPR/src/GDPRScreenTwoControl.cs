@@ -9,10 +9,21 @@ namespace LionStudios.GDPR {
 		[SerializeField] private VerticalLayoutGroup _vertical;
 		[SerializeField] private HorizontalLayoutGroup _horizontal;
 
-		private void Start() {}
+		private void Start() {
+			EnforceScreen();
+		}
 
-		private void Update() {}
+		private void Update() {
+			EnforceScreen();
+		}
 
-		private void EnforceScreen() {}
+		/// <summary>
+		/// The vertical layout in portrait, the horizontal one in landscape.
+		/// </summary>
+		private void EnforceScreen() {
+			bool portrait = Screen.height > Screen.width;
+			_vertical.enabled = portrait;
+			_horizontal.enabled = !portrait;
+		}
 	}
 }

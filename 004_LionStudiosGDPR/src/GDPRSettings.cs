@@ -35,9 +35,12 @@ namespace LionStudios.GDPR {
 		[SerializeField] public List<string> privacyLinks;
 
 		public static GDPRSettings Get() {
-			return default;
+			if (_Settings == null) _Settings = Resources.Load<GDPRSettings>("GDPRSettings");
+			return _Settings;
 		}
 
-		public static void AddPrivacyLink(string link) {}
+		public static void AddPrivacyLink(string link) {
+			if (!Get().privacyLinks.Contains(link)) Get().privacyLinks.Add(link);
+		}
 	}
 }

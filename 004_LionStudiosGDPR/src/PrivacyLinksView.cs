@@ -9,6 +9,10 @@ namespace LionStudios.GDPR
 		/// </summary>
 		private void OnEnable()
 		{
+			foreach (var link in GetComponentsInChildren<PrivacyLink>(true))
+				Destroy(link.gameObject);
+			foreach (var url in GDPRSettings.Get().privacyLinks)
+				PrivacyLink.Create(transform, url);
 		}
 	}
 }

@@ -24,18 +24,27 @@ namespace LionStudios.GDPR
 		/// </summary>
 		public void Init(Func<bool> GetState, Action<bool> SetState)
 		{
+			_GetState = GetState;
+			_SetState = SetState;
+			_Initialized = true;
+			RefreshView();
 		}
 
 		public void RefreshView()
 		{
+			UpdateView(_GetState());
 		}
 
 		private void OnEnable()
 		{
+			if (_Initialized)
+				RefreshView();
 		}
 
 		private void UpdateView(bool state)
 		{
+			on.SetActive(state);
+			off.SetActive(!state);
 		}
 
 		/// <summary>
@@ -43,6 +52,8 @@ namespace LionStudios.GDPR
 		/// </summary>
 		void IPointerClickHandler.OnPointerClick(PointerEventData eventData)
 		{
+			_SetState(!_GetState());
+			RefreshView();
 		}
 	}
 }
