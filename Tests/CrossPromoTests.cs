@@ -41,4 +41,16 @@ public class CrossPromoTests : Scene
 		Frames(2);
 		Assert.False(crossPromo.activeSelf);
 	}
+
+	[Fact]
+	public void PromoOpenBeforeADisableShowsAgainOnEnable()
+	{
+		var crossPromo = NewCrossPromo(1);
+		Frames(1);
+		crossPromo.SetActive(false);
+		Assert.False(CrossPromo.Active);
+		crossPromo.SetActive(true);
+		Assert.True(CrossPromo.Active);
+		Assert.True(LionGetMoreAppsButton.GameObjects[0].activeSelf);
+	}
 }

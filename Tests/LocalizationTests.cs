@@ -42,4 +42,41 @@ public class LocalizationTests : Scene
 		var error = Assert.Throws<Exception>(() => Strings.ParseStringsFile(Languages, "NoSuchStrings"));
 		Assert.Contains("\"NoSuchStrings\" could not be found", error.Message);
 	}
+
+	[Fact]
+	public void TableTrimsIdsStripsOneQuoteEachSideAndKeepsCapslockSpans()
+	{
+		WriteResource("SlipStrings.csv", "ID,TRANSLATION_English\n SPACED ,spaced\nQUOTE,\"He said \"\"hi\"\"\"\"\nUNCLOSED,\"Hello\nSPAN,{hello world} end");
+		NewStrings("{\"availableLanguages\":[\"English\"],\"capslockBlackList\":[\"English\"]}");
+		Strings.ParseStringsFile(Languages, "SlipStrings");
+		Assert.Equal("spaced", Strings.Get("SPACED"));
+		Assert.Equal("He said \"hi\"", Strings.Get("QUOTE"));
+		Assert.Equal("Hello", Strings.Get("UNCLOSED"));
+		Assert.Equal("{Hello world} end", Strings.Get("SPAN"));
+	}
+
+	[Fact]
+	public void UnifiedChineseReadsTheChiColumnElseChiSmpl()
+	{
+		CultureInfo.CurrentUICulture = new CultureInfo("zh-TW");
+		NewStrings("{\"availableLanguages\":[\"Chinese\"],\"unifyChineseLanguages\":true}");
+		WriteResource("ChiStrings.csv", "ID,TRANSLATION_English,TRANSLATION_CHI\nPLAY,play,chi");
+		Strings.ParseStringsFile(Languages, "ChiStrings");
+		Assert.Equal("Chi", Strings.Get("PLAY"));
+		WriteResource("ChiSmplStrings.csv", "ID,TRANSLATION_CHI_SMPL\nPLAY,smpl");
+		Strings.ParseStringsFile(Languages, "ChiSmplStrings");
+		Assert.Equal("Smpl", Strings.Get("PLAY"));
+	}
+
+	[Fact]
+	public void ChecksUseTheOverrideOnlyWhenItIsOn()
+	{
+		CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
+		var strings = NewStrings("{\"languageOverride\":\"English\",\"capslockBlackList\":[\"English\"]}");
+		Assert.False(Strings.CheckIfEnglish());
+		Assert.False(Strings.CheckIfNotCapsLockText());
+		JsonUtility.FromJsonOverwrite("{\"overrideDeviceLanguage\":true}", strings);
+		Assert.True(Strings.CheckIfEnglish());
+		Assert.True(Strings.CheckIfNotCapsLockText());
+	}
 }

@@ -97,7 +97,10 @@ public class CrossPromo : MonoBehaviour
 	
 	void OnDisable()
 	{
+		// Keep whether it was open, so that OnEnable shows it again.
+		bool wasOpen = _CrossPromoWasOpen;
 		HideCrossPromo();
+		_CrossPromoWasOpen = wasOpen;
 	}
 	
 	void OnEnable()

@@ -55,8 +55,7 @@ namespace LionStudios.Localization
 
         private string GetImpl(string keyword)
         {
-            // Keys are trimmed before lookup, but stored keys are not, so a table ID with
-            // surrounding spaces can never be found.
+            // Keys are trimmed before lookup, as the stored IDs are.
             keyword = keyword.Trim();
             
 
@@ -130,22 +129,13 @@ namespace LionStudios.Localization
                         if (row.Length <= translationIdx || row.Length <= idIdx)
                             continue;
                         string translation = row[translationIdx];
-                        // Strips all leading quotes, then at least one trailing character and any
-                        // further trailing quotes, then collapses doubled quotes. The trailing
-                        // loop assumes a closing quote exists; an unclosed cell loses its last
-                        // character.
+                        // Strips one opening quote and one closing quote, where there is one, then
+                        // collapses doubled quotes.
                         if (translation.Length > 0 && translation[0] == '"')
                         {
-                            do
-                            {
-                                translation = translation.Substring(1);
-                            }
-                            while (translation.Length > 0 && translation[0] == '"');
-                            do
-                            {
+                            translation = translation.Substring(1);
+                            if (translation.Length > 0 && translation[translation.Length - 1] == '"')
                                 translation = translation.Substring(0, translation.Length - 1);
-                            }
-                            while (translation.Length > 0 && translation[translation.Length - 1] == '"');
                             translation = Regex.Replace(Regex.Replace(translation, "(\"|)(\"\")", "\""), "^(\"\")", "");
                         }
                         translation = Regex.Replace(translation, "&#44;", ",");
@@ -157,18 +147,8 @@ namespace LionStudios.Localization
                             translation = translation.Replace("{random_sentence}", Instance.GetImpl("CAPSLOCKBLACKLIST_RANDOM_SENTENCE"));
                             translation = Regex.Replace(translation, "{", "[");
                             translation = Regex.Replace(translation, "}", "]");
-                            // Repeats the same replacement 10000 times per row with exceptions
-                            // swallowed; an empty capture group makes Substring throw, and that
-                            // row's pass is skipped.
-                            for (int i = 0; i < 10000; i++) {
-                                try {
-                                    translation = Regex.Replace(translation, "([\\[][^.!?])([^.!?]*[a-z])([^.!?]*[\\]])", match => "[" + (match.Groups[2].Value.Substring(0, 1).ToUpper() + match.Groups[2].Value.Substring(1)) + "]");
-                                }
-                                catch (Exception e)
-                                {
-                                    ;
-                                }
-                            }
+                            // Keeps each bracketed span's text and uppercases its first character.
+                            translation = Regex.Replace(translation, "([\\[][^.!?])([^.!?]*[a-z])([^.!?]*[\\]])", match => match.Groups[1].Value.ToUpper() + match.Groups[2].Value + match.Groups[3].Value);
                             translation = Regex.Replace(translation, "[\\[]", "{");
                             translation = Regex.Replace(translation, "[\\]]", "}");
                         }
@@ -181,7 +161,7 @@ namespace LionStudios.Localization
                         }
                         // Dictionary.Add throws on a duplicate ID, aborting the parse partway with
                         // earlier rows kept.
-                        translations.Add(row[idIdx], translation);
+                        translations.Add(row[idIdx].Trim(), translation);
                         
                     }
                 if (Application.isEditor)
@@ -254,6 +234,9 @@ namespace LionStudios.Localization
             // Column names are TRANSLATION_ plus the enum name without spaces, e.g.
             // TRANSLATION_ChineseSimplified.
             translationIdx = Array.IndexOf(headerRow, "TRANSLATION_" + FormatKey(deviceLanguage.ToString()));
+            // The unified Chinese reads the CHI column, or CHI_SMPL where the file has only that.
+            if (translationIdx == -1 && FormatKey(deviceLanguage.ToString()) == "CHI")
+                translationIdx = Array.IndexOf(headerRow, "TRANSLATION_CHI_SMPL");
         }
 
         private SystemLanguage UnifyChineseLanguageDesignations(SystemLanguage language)
@@ -268,24 +251,26 @@ namespace LionStudios.Localization
         
         private string FormatKey(string rawKey) {
             var formattedKey = rawKey.Replace(" ", string.Empty);
-            // Enum names never equal CHI or CHI_SMPL, so this only changes keys passed in already
-            // in that form.
-            if (unifyChineseLanguages && (formattedKey == "CHI" || formattedKey == "CHI_SMPL")) {
+            // The file names the unified Chinese CHI (or CHI_SMPL, tried by SetIndicies).
+            if (unifyChineseLanguages && formattedKey == "Chinese") {
                 formattedKey = "CHI";   
             }
             return formattedKey;
         }
 
         public static bool CheckIfEnglish() {
-            // Reads the override even when overrideDeviceLanguage is off.
-            if (Instance != null && Instance.languageOverride == SystemLanguage.English) return true;
+            if (Instance != null) return Instance.Language == SystemLanguage.English;
             return Application.systemLanguage == SystemLanguage.English;
         }
 
         public static bool CheckIfNotCapsLockText() {
-                    // Uses the raw system language, ignoring any override, and requires an
-                    // instance to exist.
-                    return Instance.capslockBlackList.Contains(Application.systemLanguage);
+                    // Requires an instance to exist.
+                    return Instance.capslockBlackList.Contains(Instance.Language);
         }
+
+        /// <summary>
+        /// The language that ParseStringsFile uses: the override when it is on and not Unknown, else the device's.
+        /// </summary>
+        private SystemLanguage Language => overrideDeviceLanguage && languageOverride != SystemLanguage.Unknown ? languageOverride : Application.systemLanguage;
     }
 }
