@@ -243,14 +243,7 @@ namespace UnityEngine
 
 	public class Texture2D : Object
 	{
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
-
-		public int width { get; }
-		public int height { get; }
+		public Texture2D(int width, int height) { }
 
 		public void SetPixels(Color[] colors) { }
 
@@ -277,10 +270,7 @@ namespace UnityEngine
 			else if (typeof(T) == typeof(TextAsset))
 				asset = new TextAsset(File.ReadAllText(file));
 			else if (typeof(T) == typeof(Texture2D) && file.EndsWith(".png"))
-			{
-				var png = File.ReadAllBytes(file);
-				asset = new Texture2D(System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)), System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20)));
-			}
+				asset = new Texture2D(0, 0);
 			if (asset != null)
 				asset.name = Path.GetFileName(path);
 			return (T)asset;
@@ -349,14 +339,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 1080;
-		public static int height { get; private set; } = 1920;
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			Screen.width = width;
-			Screen.height = height;
-		}
+		public static int width { get; } = 1080;
+		public static int height { get; } = 1920;
 	}
 
 	public struct Color
