@@ -30,8 +30,8 @@ namespace LionStudios.GDPR {
 			Status = userStatus;
 			_PrivacySettings = Settings.Load();
 			if (userStatus == UserStatus.DoesNotApply) SetDoesNotApply();
-			else if (userStatus == UserStatus.Unknown) { if (OnGDPRAppliesUnknown != null) OnGDPRAppliesUnknown(); }
-			else GetGDPR().OnGameStart();
+			else if (userStatus == UserStatus.Unknown && OnGDPRAppliesUnknown != null) OnGDPRAppliesUnknown();
+			else if (userStatus == UserStatus.Applies) GetGDPR().OnGameStart();
 		}
 
 		public static void Show() {
