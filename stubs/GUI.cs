@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public int fontSize;
 		public bool stretchHeight, stretchWidth, wordWrap;
-		public GUIStyleState active = new GUIStyleState();
+		public GUIStyleState normal = new GUIStyleState();
 	}
 
 	public class GUISkin

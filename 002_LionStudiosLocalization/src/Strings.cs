@@ -119,8 +119,9 @@ namespace LionStudios.Localization
                     throw new Exception("[LionStudios::Localization::Strings] No translation for the specified device language was found in the resource file.");
                 }
                 // Rows are split on plain commas, so a quoted cell containing a comma shifts
-                // columns; commas inside text are written as &#44; and restored after.
-                using (var enumerator = lines.Skip(1).GetEnumerator())
+                // columns; commas inside text are written as &#44; and restored after. The row
+                // defining the random sentence is read first, so earlier rows can use it.
+                using (var enumerator = lines.Skip(1).OrderBy(line => line.Split(',').ElementAtOrDefault(idIdx)?.Trim() != "CAPSLOCKBLACKLIST_RANDOM_SENTENCE").GetEnumerator())
                     while (enumerator.MoveNext())
                     {
                         string[] row = enumerator.Current.Split(',');
@@ -269,8 +270,8 @@ namespace LionStudios.Localization
         }
 
         /// <summary>
-        /// The language that ParseStringsFile uses: the override when it is on and not Unknown, else the device's.
+        /// The language that ParseStringsFile uses: the override when it is on and not Unknown, else the device's, unified where Chinese is.
         /// </summary>
-        private SystemLanguage Language => overrideDeviceLanguage && languageOverride != SystemLanguage.Unknown ? languageOverride : Application.systemLanguage;
+        private SystemLanguage Language => overrideDeviceLanguage && languageOverride != SystemLanguage.Unknown ? languageOverride : UnifyChineseLanguageDesignations(Application.systemLanguage) != SystemLanguage.Unknown ? SystemLanguage.Chinese : Application.systemLanguage;
     }
 }

@@ -59,7 +59,7 @@ namespace LionStudios.Runtime.Debugging
         /// </summary>
         public static void Hide()
         {
-            if (inst != null) Destroy(inst);
+            if (inst != null) Destroy(inst.gameObject);
         }
 
         public static void ExportLog(string path)
@@ -139,7 +139,7 @@ namespace LionStudios.Runtime.Debugging
                 var invert = new Texture2D(1, 1);
                 invert.SetPixel(0, 0, Color.white);
                 invert.Apply();
-                _logStyleInvert.active.background = invert;
+                _logStyleInvert.normal.background = invert;
             }
 
             if (_logStyleScrollView == null)
