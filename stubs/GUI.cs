@@ -47,6 +47,8 @@ namespace UnityEngine
 
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
+			if (clientRect.width <= 0 || clientRect.height <= 0)
+				return clientRect;
 			Draw(text);
 			func(id);
 			return clientRect;

@@ -108,6 +108,13 @@ namespace LionStudios.Runtime.Debugging
         }
         #endif
 
+        private void Awake()
+        {
+            _designWidth = Screen.width;
+            _designHeight = Screen.height;
+            _loggerWindow = new Rect(Screen.width / 50, Screen.height / 50, Screen.width, Screen.height);
+        }
+
         private void OnGUI()
         {
             _loggerWindow = GUI.Window(0, _loggerWindow, DoLoggerWindow, $"Lion Logger v{RalmeRex.Version.VERSION}");
