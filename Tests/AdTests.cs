@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LionStudios;
 using StandIn;
 using UnityEngine;
@@ -9,8 +10,19 @@ public class AdTests : Scene
 	class RewardButton : RewardedAdButton
 	{
 		public string Reward, LoadFailed;
+		public readonly List<string> ShowHooks = new List<string>();
 
-		public override void OnReceivedReward(string adUnitId, MaxSdkBase.Reward reward) => Reward = adUnitId + ": " + reward;
+		public override void OnDisplayed(string adUnitId) => ShowHooks.Add("displayed");
+
+		public override void OnClose(string adUnitId) => ShowHooks.Add("closed");
+
+		public override void OnFailedToDisplay(string adUnitId, int error) => ShowHooks.Add("failed " + error);
+
+		public override void OnReceivedReward(string adUnitId, MaxSdkBase.Reward reward)
+		{
+			Reward = adUnitId + ": " + reward;
+			ShowHooks.Add("reward");
+		}
 
 		public override void OnLoadedFailed(string adUnitId, int error) => LoadFailed = "error " + error;
 	}
@@ -27,11 +39,26 @@ public class AdTests : Scene
 		"{\"_AppLovin\":{\"_AndroidRewardedAdUnitId\":\"" + rewarded + "\"},\"_RemoteConfig\":{\"_BannersDisabled\":" + (bannersDisabled ? "true" : "false") + "}}", LionSettings.Get());
 
 	[Fact]
-	public void TapShowsTheAdAndReachesTheRewardHook()
+	public void EachTapShowsAnAdAndReachesTheRewardHook()
 	{
 		var button = NewButton();
 		Host.Click(button.gameObject);
+		Host.Click(button.gameObject);
 		Assert.Equal("rewarded-unit: 1 reward", button.Reward);
+		Assert.Equal(new[] { "displayed", "reward", "closed", "displayed", "reward", "closed" }, button.ShowHooks);
+	}
+
+	[Fact]
+	public void TapReachesOnlyItsOwnButtonsHooks()
+	{
+		var revive = NewButton();
+		Host.Click(revive.gameObject);
+		revive.ShowHooks.Clear();
+		var coins = new GameObject("Coins").AddComponent<RewardButton>();
+		Frames(1);
+		Host.Click(coins.gameObject);
+		Assert.Equal(new[] { "displayed", "reward", "closed" }, coins.ShowHooks);
+		Assert.Empty(revive.ShowHooks);
 	}
 
 	[Fact]

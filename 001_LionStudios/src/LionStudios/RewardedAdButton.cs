@@ -55,6 +55,7 @@ namespace LionStudios
 			if (sendAnalyticsEvents)
 				Analytics.Events.RewardVideoEnd(placement, level);
 			_ShowRewardCallbacks.OnClose(adUnitId);
+			StopListeningAndLoad();
 		}
 
 		void FailedToDisplay(string adUnitId, int error)
@@ -62,6 +63,17 @@ namespace LionStudios
 			if (sendAnalyticsEvents)
 				Analytics.Events.RewardVideoFailedToDisplay(placement, level);
 			_ShowRewardCallbacks.OnFailedToDisplay(adUnitId, error);
+			StopListeningAndLoad();
+		}
+
+		void StopListeningAndLoad()
+		{
+			MaxSdk.OnRewardedAdDisplayedEvent -= Displayed;
+			MaxSdk.OnRewardedAdClickedEvent -= Clicked;
+			MaxSdk.OnRewardedAdHiddenEvent -= Hidden;
+			MaxSdk.OnRewardedAdFailedToDisplayEvent -= FailedToDisplay;
+			MaxSdk.OnRewardedAdReceivedRewardEvent -= ReceivedReward;
+			Load();
 		}
 
 		void ReceivedReward(string adUnitId, MaxSdkBase.Reward reward)
