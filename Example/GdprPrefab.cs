@@ -10,12 +10,12 @@ using UnityEngine.UI;
 /// </summary>
 public static class GdprPrefab
 {
-	public static BribeNor Build()
+	public static LionGDPR Build()
 	{
 		var holder = new GameObject("Prefabs");
 		holder.SetActive(false);
 		var root = Child(holder, "GDPR");
-		var gdpr = root.AddComponent<BribeNor>();
+		var gdpr = root.AddComponent<LionGDPR>();
 		JsonUtility.FromJsonOverwrite("{\"availableLanguages\":[\"English\",\"French\"]}", root.AddComponent<GDPRLocalization>());
 		root.AddComponent<GDPRView>();
 		gdpr._Panels = Child(root, "Panels");

@@ -56,18 +56,18 @@ Host.Click(rewardButton.gameObject);
 GdprPrefab.Build();
 GDPRSettings.Get().appName = "Example";
 GDPRSettings.AddPrivacyLink("https://example.com/privacy");
-BribeNor.Initialize(UserStatus.Applies);
-Console.WriteLine("== GDPR prompt open: " + BribeNor.Active + (BribeNor.Active ? "" : " (completed on an earlier run, choices remembered)"));
-if (BribeNor.Active)
+LionGDPR.Initialize(UserStatus.Applies);
+Console.WriteLine("== GDPR prompt open: " + LionGDPR.Active + (LionGDPR.Active ? "" : " (completed on an earlier run, choices remembered)"));
+if (LionGDPR.Active)
 {
-	var gdpr = BribeNor.GetGDPR();
+	var gdpr = LionGDPR.GetGDPR();
 	Console.WriteLine("== GDPR title: " + gdpr.GetComponentsInChildren<UnityEngine.UI.Text>(true)[0].text
 		+ ", body: " + gdpr.GetComponentsInChildren<TMP_Text>(true)[0].text);
 	Host.Click(gdpr._AdConsentToggle.gameObject);
 	gdpr.Accept(true);
 }
-Console.WriteLine("== GDPR completed: " + BribeNor.Completed + ", analytics consent: " + BribeNor.AnalyticsConsentGranted
-	+ ", ad consent: " + BribeNor.AdConsentGranted + ", fix-it banner shown: " + BribeNor.GetGDPR()._FixItBanner.activeSelf);
+Console.WriteLine("== GDPR completed: " + LionGDPR.Completed + ", analytics consent: " + LionGDPR.AnalyticsConsentGranted
+	+ ", ad consent: " + LionGDPR.AdConsentGranted + ", fix-it banner shown: " + LionGDPR.GetGDPR()._FixItBanner.activeSelf);
 
 Console.WriteLine();
 var banner = MaxSdk.Banners[LionSettings.AppLovin.BannerAdUnitId];

@@ -8,7 +8,7 @@ public class GdprTests : Scene
 {
 	public GdprTests()
 	{
-		File.Delete(Path.Combine(Application.persistentDataPath, typeof(BribeNor.Settings).FullName + ".json"));
+		File.Delete(Path.Combine(Application.persistentDataPath, typeof(LionGDPR.Settings).FullName + ".json"));
 		new GameObject("Strings").AddComponent<LionStudios.Localization.Strings>();
 		GdprPrefab.Build();
 	}
@@ -16,56 +16,56 @@ public class GdprTests : Scene
 	[Fact]
 	public void DoesNotApplyGrantsBothConsents()
 	{
-		File.WriteAllText(Path.Combine(Application.persistentDataPath, typeof(BribeNor.Settings).FullName + ".json"), "{\"analytics\":false,\"ads\":false}");
-		BribeNor.Initialize(UserStatus.DoesNotApply);
-		Assert.True(BribeNor.Completed && BribeNor.AnalyticsConsentGranted && BribeNor.AdConsentGranted);
-		Assert.False(BribeNor.Active);
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, typeof(LionGDPR.Settings).FullName + ".json"), "{\"analytics\":false,\"ads\":false}");
+		LionGDPR.Initialize(UserStatus.DoesNotApply);
+		Assert.True(LionGDPR.Completed && LionGDPR.AnalyticsConsentGranted && LionGDPR.AdConsentGranted);
+		Assert.False(LionGDPR.Active);
 	}
 
 	[Fact]
 	public void AppliesOpensTheFirstPromptUntilCompleted()
 	{
-		BribeNor.Initialize(UserStatus.Applies);
-		Assert.True(BribeNor.Active);
-		var gdpr = BribeNor.GetGDPR();
+		LionGDPR.Initialize(UserStatus.Applies);
+		Assert.True(LionGDPR.Active);
+		var gdpr = LionGDPR.GetGDPR();
 		Assert.True(gdpr._Prompts[0].activeSelf);
 		Assert.False(gdpr._Prompts[1].activeSelf);
 		gdpr.Awesome();
-		Assert.False(BribeNor.Active);
+		Assert.False(LionGDPR.Active);
 		Assert.False(gdpr._FixItBanner.activeSelf);
 
 		Host.Reset();
 		GdprPrefab.Build();
-		BribeNor.Initialize(UserStatus.Applies);
-		Assert.False(BribeNor.Active);
+		LionGDPR.Initialize(UserStatus.Applies);
+		Assert.False(LionGDPR.Active);
 	}
 
 	[Fact]
 	public void ToggleTapFlipsTheConsentAndSavesIt()
 	{
-		BribeNor.Initialize(UserStatus.Applies);
-		var toggle = BribeNor.GetGDPR()._AnalyticsConsentToggle;
+		LionGDPR.Initialize(UserStatus.Applies);
+		var toggle = LionGDPR.GetGDPR()._AnalyticsConsentToggle;
 		Assert.True(toggle.on.activeSelf);
 		Host.Click(toggle.gameObject);
-		Assert.False(BribeNor.AnalyticsConsentGranted);
+		Assert.False(LionGDPR.AnalyticsConsentGranted);
 		Assert.True(toggle.off.activeSelf && !toggle.on.activeSelf);
 
-		BribeNor.Initialize(UserStatus.Unknown);
-		Assert.False(BribeNor.AnalyticsConsentGranted);
-		Assert.True(BribeNor.AdConsentGranted);
+		LionGDPR.Initialize(UserStatus.Unknown);
+		Assert.False(LionGDPR.AnalyticsConsentGranted);
+		Assert.True(LionGDPR.AdConsentGranted);
 	}
 
 	[Fact]
 	public void AcceptWithAConsentWithheldShowsTheFixItBanner()
 	{
-		BribeNor.Initialize(UserStatus.Applies);
-		var gdpr = BribeNor.GetGDPR();
+		LionGDPR.Initialize(UserStatus.Applies);
+		var gdpr = LionGDPR.GetGDPR();
 		Host.Click(gdpr._AdConsentToggle.gameObject);
 		gdpr.Accept(true);
-		Assert.True(BribeNor.Completed);
-		Assert.False(BribeNor.Active);
+		Assert.True(LionGDPR.Completed);
+		Assert.False(LionGDPR.Active);
 		Assert.True(gdpr._FixItBanner.activeSelf);
-		BribeNor.HideBanner();
+		LionGDPR.HideBanner();
 		Assert.False(gdpr._FixItBanner.activeSelf);
 	}
 
@@ -74,8 +74,8 @@ public class GdprTests : Scene
 	{
 		GDPRSettings.AddPrivacyLink("https://example.com/terms");
 		GDPRSettings.AddPrivacyLink("https://example.com/terms");
-		BribeNor.Initialize(UserStatus.Applies);
-		var gdpr = BribeNor.GetGDPR();
+		LionGDPR.Initialize(UserStatus.Applies);
+		var gdpr = LionGDPR.GetGDPR();
 		gdpr.ShowPrompt(1);
 		gdpr.ShowPrompt(0);
 		gdpr.ShowPrompt(1);

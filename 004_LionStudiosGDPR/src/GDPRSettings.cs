@@ -19,7 +19,7 @@ namespace LionStudios.GDPR {
 		[Header("GDPR Settings", order = 1)]
 		[SerializeField] public string appName;
 		[SerializeField] public float fixItBannerHeight;
-		[SerializeField] public BribeNor gdprPrefab;
+		[SerializeField] public LionGDPR gdprPrefab;
 
 		[Header("Font Settings")]
 		[SerializeField] public Font font;

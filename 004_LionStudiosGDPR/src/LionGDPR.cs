@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 namespace LionStudios.GDPR {
-	public partial class BribeNor : MonoBehaviour {
+	public partial class LionGDPR : MonoBehaviour {
 		/// <summary>
 		/// Public and serialized, so other scripts can read or replace these references.
 		/// </summary>
@@ -16,7 +16,7 @@ namespace LionStudios.GDPR {
 		/// <summary>
 		/// Static, so the static members below share one instance.
 		/// </summary>
-		private static BribeNor _Singleton;
+		private static LionGDPR _Singleton;
 		private bool _Initialized;
 
 		public static bool CanShowGdpr {
@@ -83,7 +83,7 @@ namespace LionStudios.GDPR {
 		/// <summary>
 		/// The one prompt, instantiated once from the settings' prefab and set up once.
 		/// </summary>
-		public static BribeNor GetGDPR() {
+		public static LionGDPR GetGDPR() {
 			if (_Singleton == null) _Singleton = Instantiate(GDPRSettings.Get().gdprPrefab);
 			if (!_Singleton._Initialized) _Singleton.Init();
 			return _Singleton;
