@@ -91,7 +91,7 @@ namespace LionStudios.Localization
             translations = new Dictionary<string, string>();
 
             // Splits on both Windows and Unix line endings; line 0 is taken as the header row.
-            string[] lines = dataset.text.Split(new string[2]
+            string[] lines = dataset.text.Split(new string[]
             {
                 "\r\n",
                 "\n"
@@ -121,50 +121,49 @@ namespace LionStudios.Localization
                 // Rows are split on plain commas, so a quoted cell containing a comma shifts
                 // columns; commas inside text are written as &#44; and restored after. The row
                 // defining the random sentence is read first, so earlier rows can use it.
-                using (var enumerator = lines.Skip(1).OrderBy(line => line.Split(',').ElementAtOrDefault(idIdx)?.Trim() != "CAPSLOCKBLACKLIST_RANDOM_SENTENCE").GetEnumerator())
-                    while (enumerator.MoveNext())
+                foreach (string line in lines.Skip(1).OrderBy(line => line.Split(',').ElementAtOrDefault(idIdx)?.Trim() != "CAPSLOCKBLACKLIST_RANDOM_SENTENCE"))
+                {
+                    string[] row = line.Split(',');
+                    // Short rows that lack either the ID or the translation column are skipped
+                    // rather than failing.
+                    if (row.Length <= translationIdx || row.Length <= idIdx)
+                        continue;
+                    string translation = row[translationIdx];
+                    // Strips one opening quote and one closing quote, where there is one, then
+                    // collapses doubled quotes.
+                    if (translation.Length > 0 && translation[0] == '"')
                     {
-                        string[] row = enumerator.Current.Split(',');
-                        // Short rows that lack either the ID or the translation column are skipped
-                        // rather than failing.
-                        if (row.Length <= translationIdx || row.Length <= idIdx)
-                            continue;
-                        string translation = row[translationIdx];
-                        // Strips one opening quote and one closing quote, where there is one, then
-                        // collapses doubled quotes.
-                        if (translation.Length > 0 && translation[0] == '"')
-                        {
-                            translation = translation.Substring(1);
-                            if (translation.Length > 0 && translation[translation.Length - 1] == '"')
-                                translation = translation.Substring(0, translation.Length - 1);
-                            translation = Regex.Replace(Regex.Replace(translation, "(\"|)(\"\")", "\""), "^(\"\")", "");
-                        }
-                        translation = Regex.Replace(translation, "&#44;", ",");
-                        // For blacklisted languages, braces are swapped to brackets so each
-                        // bracketed span can have its first letter uppercased, then swapped back;
-                        // {capslock} tags are kept.
-                        if (capslockBlackList.Contains(deviceLanguage))
-                        {
-                            translation = translation.Replace("{random_sentence}", Instance.GetImpl("CAPSLOCKBLACKLIST_RANDOM_SENTENCE"));
-                            translation = Regex.Replace(translation, "{", "[");
-                            translation = Regex.Replace(translation, "}", "]");
-                            // Keeps each bracketed span's text and uppercases its first character.
-                            translation = Regex.Replace(translation, "([\\[][^.!?])([^.!?]*[a-z])([^.!?]*[\\]])", match => match.Groups[1].Value.ToUpper() + match.Groups[2].Value + match.Groups[3].Value);
-                            translation = Regex.Replace(translation, "[\\[]", "{");
-                            translation = Regex.Replace(translation, "[\\]]", "}");
-                        }
-                        else
-                        {
-                            // Other languages drop the capslock tags, then uppercase the character
-                            // after [, the first letter after . : ! ? plus whitespace, and the
-                            // first character of the text. Example: "hi. bye" becomes "Hi. Bye".
-                            translation = Regex.Replace(Regex.Replace(Regex.Replace(Regex.Replace(Regex.Replace(translation, "{capslock}", ""), "{/capslock}", ""), "[\\[][^.!?]", m => m.Value.ToUpper()), "[.:!?]\\s+[^.!?:]", m => m.Value.ToUpper()), "^[^.!?:]", m => m.Value.ToUpper());
-                        }
-                        // Dictionary.Add throws on a duplicate ID, aborting the parse partway with
-                        // earlier rows kept.
-                        translations.Add(row[idIdx].Trim(), translation);
-                        
+                        translation = translation.Substring(1);
+                        if (translation.Length > 0 && translation[translation.Length - 1] == '"')
+                            translation = translation.Substring(0, translation.Length - 1);
+                        translation = Regex.Replace(Regex.Replace(translation, "(\"|)(\"\")", "\""), "^(\"\")", "");
                     }
+                    translation = Regex.Replace(translation, "&#44;", ",");
+                    // For blacklisted languages, braces are swapped to brackets so each
+                    // bracketed span can have its first letter uppercased, then swapped back;
+                    // {capslock} tags are kept.
+                    if (capslockBlackList.Contains(deviceLanguage))
+                    {
+                        translation = translation.Replace("{random_sentence}", Instance.GetImpl("CAPSLOCKBLACKLIST_RANDOM_SENTENCE"));
+                        translation = Regex.Replace(translation, "{", "[");
+                        translation = Regex.Replace(translation, "}", "]");
+                        // Keeps each bracketed span's text and uppercases its first character.
+                        translation = Regex.Replace(translation, "([\\[][^.!?])([^.!?]*[a-z])([^.!?]*[\\]])", match => match.Groups[1].Value.ToUpper() + match.Groups[2].Value + match.Groups[3].Value);
+                        translation = Regex.Replace(translation, "[\\[]", "{");
+                        translation = Regex.Replace(translation, "[\\]]", "}");
+                    }
+                    else
+                    {
+                        // Other languages drop the capslock tags, then uppercase the character
+                        // after [, the first letter after . : ! ? plus whitespace, and the
+                        // first character of the text. Example: "hi. bye" becomes "Hi. Bye".
+                        translation = Regex.Replace(Regex.Replace(Regex.Replace(Regex.Replace(Regex.Replace(translation, "{capslock}", ""), "{/capslock}", ""), "[\\[][^.!?]", m => m.Value.ToUpper()), "[.:!?]\\s+[^.!?:]", m => m.Value.ToUpper()), "^[^.!?:]", m => m.Value.ToUpper());
+                    }
+                    // Dictionary.Add throws on a duplicate ID, aborting the parse partway with
+                    // earlier rows kept.
+                    translations.Add(row[idIdx].Trim(), translation);
+                    
+                }
                 if (Application.isEditor)
                     Debug.Log("[LionStudios::Localization::Strings] Translations swapped to: " + deviceLanguage);
             }
@@ -172,21 +171,21 @@ namespace LionStudios.Localization
             {
                 // Branch taken when availableLanguages is null; it indexes a distinct list of all
                 // cells and only reads the table, adding no entries.
-                string[] strArray = lines.SelectMany(x => x.Split(',')).Distinct<string>().ToArray<string>();
-                for (int index1 = 1; index1 < headerRow.Length; ++index1)
+                string[] cells = lines.SelectMany(line => line.Split(',')).Distinct().ToArray();
+                for (int column = 1; column < headerRow.Length; ++column)
                 {
-                    bool flag = true;
-                    for (int index2 = 1; index2 < lines.Length; ++index2)
+                    bool untranslated = true;
+                    for (int lineIdx = 1; lineIdx < lines.Length; ++lineIdx)
                     {
-                        if (!translations.ContainsKey(strArray[index1 - 1]))
+                        if (!translations.ContainsKey(cells[column - 1]))
                         {
-                            string[] row = lines[index2].Split(',');
+                            string[] row = lines[lineIdx].Split(',');
                             if (row.Length > 0)
                             {
-                                string translation = row[index1];
+                                string translation = row[column];
                                 if (translation != "")
                                 {
-                                    flag = false;
+                                    untranslated = false;
                                     translation = translation.Replace("\"\"", "\"");
                                     if (translation.Length > 0 && translation[0] == '"')
                                         translation = translation.Substring(1);
@@ -216,7 +215,7 @@ namespace LionStudios.Localization
                             }
                         }
                             
-                        if (!flag)
+                        if (!untranslated)
                             break;
                         
                     }
